@@ -1,5 +1,4 @@
 using Xamarin.Forms;
-using BraraVo.ValueConverters;
 using System.Linq.Expressions;
 using Xamarin.Forms.Xaml;
 using Xamarin.Forms.PlatformConfiguration;

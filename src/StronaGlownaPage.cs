@@ -1,7 +1,6 @@
 using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using BraraVo.Core;
 using BraraVo.ViewModels;
 
 namespace BraraVo

@@ -6,7 +6,6 @@ using XamarinUniversity.Infrastructure;
 using BraraVo.Enums;
 using BraraVo.Models;
 using System.Windows;
-using BraraVo.Pages;
 using BraraVo.Domain;
 
 namespace BraraVo.ViewModels

@@ -5,7 +5,6 @@ using XamarinUniversity.Services;
 using XamarinUniversity.Infrastructure;
 using System.Threading.Tasks;
 using BraraVo.Enums;
-using BraraVo.Pages;
 using BraraVo.Domain;
 
 namespace BraraVo.ViewModels

@@ -9,7 +9,6 @@ using BraraVo.Models;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
-using BraraVo.Pages;
 using BraraVo.Domain.Entities;
 using BraraVo.Domain;
 

@@ -11,7 +11,6 @@ using System.Collections.ObjectModel;
 using System.Globalization;
 using System.Linq;
 using BraraVo.Domain.Entities;
-using BraraVo.Pages;
 using BraraVo.Domain;
 
 namespace BraraVo.ViewModels

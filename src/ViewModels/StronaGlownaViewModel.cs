@@ -7,7 +7,6 @@ using System.Threading.Tasks;
 using BraraVo.Enums;
 using BraraVo.Models;
 using System.Windows;
-using BraraVo.Pages;
 using BraraVo.Domain;
 
 namespace BraraVo.ViewModels

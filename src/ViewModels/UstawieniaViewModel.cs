@@ -5,7 +5,6 @@ using XamarinUniversity.Services;
 using XamarinUniversity.Infrastructure;
 using BraraVo.Domain;
 using BraraVo.Enums;
-using BraraVo.Helpers;
 
 namespace BraraVo.ViewModels
 {

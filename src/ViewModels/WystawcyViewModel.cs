@@ -5,7 +5,6 @@ using XamarinUniversity.Infrastructure;
 using BraraVo.Enums;
 using BraraVo.Models;
 using System.Windows;
-using BraraVo.Pages;
 using BraraVo.Domain.Entities;
 using BraraVo.Domain;
 

@@ -12,5 +12,6 @@ namespace BraraVo.Domain.Entities
         public string Typ { get; set; }
         public string Nazwa { get; set; }
         public string Logo { get; set; }
+        public string ImageUrl { get; set; }
     }
 }
