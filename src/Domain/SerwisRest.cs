@@ -1,0 +1,64 @@
+using System;
+using System.Collections.Generic;
+using System.Net.Http;
+using BraraVo.Domain.Entities;
+using Newtonsoft.Json;
+
+namespace BraraVo.Domain
+{
+	/// <summary>
+	/// The conference's REST server. Each call waits for the answer. A failure is only logged and
+	/// gives null, as in LokalnaDb.
+	/// </summary>
+	internal class SerwisRest
+	{
+		private static readonly HttpClient klient = new HttpClient ();
+		private string adresSerwera;
+
+		public SerwisRest (string adres)
+		{
+			adresSerwera = adres;
+		}
+
+		public List<Licznik> PobierzLicznikiZmian ()
+		{
+			return Pobierz<ListaLicznikow> ("/liczniki")?.Liczniki;
+		}
+
+		public List<Instytucja> PobierzInstytucje ()
+		{
+			return Pobierz<ListaInstytucji> ("/instytucje")?.Instytucje;
+		}
+
+		public List<Punkt> PobierzPunkty ()
+		{
+			return Pobierz<ListaPunktow> ("/punkty")?.Punkty;
+		}
+
+		public List<Sesja> PobierzSesje ()
+		{
+			return Pobierz<ListaSesji> ("/sesje")?.Sesje;
+		}
+
+		public List<Wykladowca> PobierzWykladowcow ()
+		{
+			return Pobierz<ListaWykladowcow> ("/wykladowcy")?.Wykladowcy;
+		}
+
+		public List<Powiadomienie> PobierzPowiadomienia ()
+		{
+			return Pobierz<ListaPowiedomien> ("/powiadomienia")?.Powiadomienia;
+		}
+
+		private T Pobierz<T> (string sciezka) where T : class
+		{
+			try {
+				string json = klient.GetStringAsync (adresSerwera + sciezka).GetAwaiter ().GetResult ();
+				return JsonConvert.DeserializeObject<T> (json);
+			} catch (Exception e) {
+				Console.WriteLine ("Podczas pobierania " + sciezka + " z serwera REST wystąpił błąd: " + e.Message);
+				return null;
+			}
+		}
+	}
+}
