@@ -1,0 +1,69 @@
+using System;
+using System.Linq;
+using BraraVo.Domain;
+using Xamarin.Forms;
+using Xunit;
+
+namespace BraraVo.Tests
+{
+    public class StartTests : TestAplikacji
+    {
+        [Fact]
+        public void StartPokazujeStroneGlownaISzescPozycjiMenu()
+        {
+            Assert.IsType<StronaGlownaPage>(App.MDPage.Detail);
+            var menu = Wykonaj("tap menu.png");
+            Assert.True(App.MDPage.IsPresented);
+            Assert.Equal(6, menu.Split(Environment.NewLine).Count(l => l.StartsWith("- ")));
+        }
+
+        [Fact]
+        public void KluczMenuOtwieraStroneWNawigacjiIZamykaMenu()
+        {
+            var strony = new (string, Type)[]
+            {
+                ("OKonferencjiPage", typeof(OKonferencjiPage)), ("ProgramNaukowyPage", typeof(ProgramNaukowyPage)),
+                ("WarsztatyUsgPage", typeof(WarsztatyUsgPage)), ("WykladowcyPage", typeof(WykladowcyPage)),
+                ("WystawcyPage", typeof(WystawcyPage)), ("OrganizatorzyPage", typeof(OrganizatorzyPage)),
+                ("MapyPage", typeof(MapyPage)), ("InfoPage", typeof(InfoPage)), ("UstawieniaPage", typeof(UstawieniaPage)),
+                ("NotatkiPage", typeof(NotatnikPage)), ("RejestracjaPage", typeof(RejestracjaPage)), ("CertyfikatPage", typeof(CertyfikatPage)),
+            };
+            foreach (var (klucz, typ) in strony)
+            {
+                App.MDPage.IsPresented = true;
+                Wykonaj("open " + klucz);
+                Assert.IsType(typ, Assert.IsType<NavigationPage>(App.MDPage.Detail).CurrentPage);
+                Assert.False(App.MDPage.IsPresented);
+            }
+            App.MDPage.IsPresented = true;
+            Wykonaj("open NieznanaStrona");
+            Assert.IsType<StronaGlownaPage>(App.MDPage.Detail);
+            Assert.False(App.MDPage.IsPresented);
+        }
+
+        [Fact]
+        public void BackZeStronyMenuWracaDoStronyGlownej()
+        {
+            foreach (var klucz in new[] { "OKonferencjiPage", "ProgramNaukowyPage", "WarsztatyUsgPage", "WykladowcyPage", "WystawcyPage",
+                "OrganizatorzyPage", "MapyPage", "InfoPage", "UstawieniaPage", "NotatkiPage", "RejestracjaPage", "CertyfikatPage" })
+            {
+                Assert.StartsWith("== StronaGlownaPage", Wykonaj("open " + klucz, "back"));
+            }
+        }
+
+        [Fact]
+        public void NowaBazaMaTabliceILicznikiTakzePoUsunieciu()
+        {
+            var db = new LokalnaDb();
+            for (int i = 0; i < 2; i++)
+            {
+                Assert.Equal(5, db.PobierzLicznikiZmian().Count(l => l.Wartosc == "0"));
+                using (var polaczenie = new SQLite.SQLiteConnection(System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "mt2017.db")))
+                {
+                    Assert.Equal(9, polaczenie.Query<int>("select name from sqlite_master where type = 'table' and name not like 'sqlite_%'").Count);
+                }
+                db.UsunBaze().Wait();
+            }
+        }
+    }
+}
