@@ -22,9 +22,19 @@ namespace BraraVo
             DependencyService.Register<StronaGlownaViewModel>();
             DependencyService.Register<ProgramNaukowyViewModel>();
             DependencyService.Register<WystawcyViewModel>();
+            DependencyService.Register<UstawieniaViewModel>();
 
             MDPage = new MenuPage();
             MainPage = MDPage;
+        }
+
+        /// <summary>
+        /// Brings the data on start, as the settings page's Synchronizuj does.
+        /// </summary>
+        protected override void OnStart()
+        {
+            Synchronizer Synchr = new Synchronizer(AdresSerweraSynchronizacji);
+            Synchr.Synchronizuj();
         }
 
         public static NavigationPage TempNavPage(Page page)

@@ -1,3 +1,4 @@
+using BraraVo.ViewModels;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
@@ -9,6 +10,7 @@ namespace BraraVo
         public UstawieniaPage()
         {
             InitializeComponent();
+            BindingContext = DependencyService.Get<UstawieniaViewModel>();
         }
 
         protected override bool OnBackButtonPressed()

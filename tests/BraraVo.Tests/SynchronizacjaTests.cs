@@ -1,0 +1,121 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text.Json.Nodes;
+using AndroidHost;
+using BraraVo.Domain;
+using Xamarin.Forms;
+using Xunit;
+
+namespace BraraVo.Tests
+{
+    /// <summary>
+    /// Synchronisation with the server stand-in, on a free port, serving a data file the test writes.
+    /// </summary>
+    public class SynchronizacjaTests : TestAplikacji, IDisposable
+    {
+        readonly string plikDanych;
+        readonly JsonNode dane = JsonNode.Parse(@"{
+            ""Liczniki"": [{""Nazwa"": ""instytucje"", ""Wartosc"": ""1""}, {""Nazwa"": ""punkty"", ""Wartosc"": ""1""},
+                {""Nazwa"": ""sesje"", ""Wartosc"": ""1""}, {""Nazwa"": ""wykladowcy"", ""Wartosc"": ""1""}, {""Nazwa"": ""powiadomienia"", ""Wartosc"": ""1""}],
+            ""Instytucje"": [{""Typ"": ""organizator"", ""Nazwa"": ""Org"", ""Logo"": """"}],
+            ""Punkty"": [{""Sesja"": ""s1"", ""Tytul"": ""Punkt"", ""CzasStart"": ""2018-05-23T09:00:00"", ""CzasStop"": ""2018-05-23T09:30:00""}],
+            ""Sesje"": [
+                {""Nazwa"": ""s1"", ""Tytul"": ""Sesja"", ""Opis1"": ""Pierwszy dzień"", ""Opis2"": """", ""Szczegoly"": """", ""CzasStart"": ""2018-05-23T09:00:00""},
+                {""Nazwa"": ""s2"", ""Tytul"": ""Sesja"", ""Opis1"": ""Drugi dzień"", ""Opis2"": """", ""Szczegoly"": """", ""CzasStart"": ""2018-05-24T09:00:00""}],
+            ""Wykladowcy"": [{""Nazwa"": ""w1""}],
+            ""Powiadomienia"": [{""Tytul"": ""Uwaga"", ""Tresc"": ""Tekst""}]
+        }");
+        readonly HttpListener serwer;
+        readonly LokalnaDb db;
+
+        public SynchronizacjaTests()
+        {
+            db = new LokalnaDb();
+            plikDanych = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "dane.json");
+            ZapiszDane();
+            var port = WolnyPort();
+            serwer = SerwerRest.Serwer.Uruchom(plikDanych, port);
+            App.AdresSerweraSynchronizacji = "127.0.0.1:" + port;
+            Wykonaj("open UstawieniaPage");
+        }
+
+        public void Dispose()
+        {
+            serwer.Close();
+        }
+
+        void ZapiszDane()
+        {
+            File.WriteAllText(plikDanych, dane.ToJsonString());
+        }
+
+        [Fact]
+        public void PierwszaSynchronizacjaWypelniaBazeIProgramPokazujeSesjeDnia()
+        {
+            Wykonaj("tap Synchronizuj");
+            Assert.All(db.PobierzLicznikiZmian(), l => Assert.Equal("1", l.Wartosc));
+            Assert.Single(db.PobierzInstytucje());
+            Assert.Single(db.PobierzPunkty());
+            Assert.Equal(2, db.PobierzSesje().Count);
+            Assert.Single(db.PobierzWykladowcow());
+            Assert.Single(db.PobierzPowiadomienia());
+
+            var program = Wykonaj("tap Program naukowy");
+            Assert.Contains("Pierwszy dzień", program);
+            Assert.DoesNotContain("Drugi dzień", program);
+            var strona = (ProgramNaukowyPage)Urzadzenie.PokazanaStrona;
+            Assert.Equal(Color.White, strona.FindByName<ContentView>("ProgramDzienPierwszy").BackgroundColor);
+            program = Wykonaj("tap 24");
+            Assert.Contains("Drugi dzień", program);
+            Assert.DoesNotContain("Pierwszy dzień", program);
+            Assert.Equal(Color.White, strona.FindByName<ContentView>("ProgramDzienDrugi").BackgroundColor);
+        }
+
+        [Fact]
+        public void PobieraSieTylkoTaEncjaKtorejLicznikNaSerwerzeWzrosl()
+        {
+            Wykonaj("tap Synchronizuj");
+            dane["Sesje"][0]["Opis1"] = "Zmieniona sesja";
+            dane["Instytucje"][0]["Nazwa"] = "Zmieniona instytucja";
+            ZapiszDane();
+            Wykonaj("tap Synchronizuj");
+            Assert.Equal("Pierwszy dzień", db.PobierzSesje()[0].Opis1);
+
+            dane["Liczniki"][2]["Wartosc"] = "2";
+            ZapiszDane();
+            Wykonaj("tap Synchronizuj");
+            Assert.Equal("Zmieniona sesja", db.PobierzSesje()[0].Opis1);
+            Assert.Equal("Org", db.PobierzInstytucje().Single().Nazwa);
+            Assert.Equal("2", db.PobierzLicznikiZmian().Single(l => l.Nazwa == "sesje").Wartosc);
+            Assert.Equal("1", db.PobierzLicznikiZmian().Single(l => l.Nazwa == "instytucje").Wartosc);
+        }
+
+        [Fact]
+        public void SerwerKtoryNieOdpowiadaZostawiaBazeBezZmian()
+        {
+            Wykonaj("tap Synchronizuj");
+            serwer.Close();
+            Wykonaj("tap Synchronizuj");
+            Assert.Equal(2, db.PobierzSesje().Count);
+            Assert.All(db.PobierzLicznikiZmian(), l => Assert.Equal("1", l.Wartosc));
+        }
+
+        [Fact]
+        public void UsunBazeZostawiaPustaBazeZLicznikamiZero()
+        {
+            Wykonaj("tap Synchronizuj", "tap Usuń bazę");
+            Assert.All(db.PobierzLicznikiZmian(), l => Assert.Equal("0", l.Wartosc));
+            Assert.Empty(db.PobierzSesje());
+            Assert.Empty(db.PobierzInstytucje());
+        }
+
+        [Fact]
+        public void AplikacjaSynchronizujeSiePrzyStarcie()
+        {
+            new Urzadzenie().Uruchom();
+            Assert.Equal(2, db.PobierzSesje().Count);
+        }
+    }
+}
