@@ -23,6 +23,8 @@ namespace BraraVo
             DependencyService.Register<ProgramNaukowyViewModel>();
             DependencyService.Register<WystawcyViewModel>();
             DependencyService.Register<UstawieniaViewModel>();
+            DependencyService.Register<NotatnikViewModel>();
+            DependencyService.Register<EdytorNotatekViewModel>();
 
             MDPage = new MenuPage();
             MainPage = MDPage;

@@ -1,3 +1,5 @@
+using BraraVo.Domain.Entities;
+using BraraVo.ViewModels;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
@@ -9,6 +11,15 @@ namespace BraraVo
         public NotatnikPage()
         {
             InitializeComponent();
+            BindingContext = DependencyService.Get<NotatnikViewModel>();
+            // The list is read again each time the page appears, so a note saved or deleted in the
+            // editor shows when the editor pops back.
+            Appearing += (s, e) => ((NotatnikViewModel)BindingContext).PobierzNotatki();
+        }
+
+        void OnWybranoNotatke(object sender, ItemTappedEventArgs e)
+        {
+            ((NotatnikViewModel)BindingContext).Edytuj.Execute(((Notatka)e.Item).ID);
         }
 
         protected override bool OnBackButtonPressed()

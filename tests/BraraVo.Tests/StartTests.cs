@@ -42,13 +42,14 @@ namespace BraraVo.Tests
         }
 
         [Fact]
-        public void BackZeStronyMenuWracaDoStronyGlownej()
+        public void BackZeStronyMenuWracaDoStronyGlownejAZeStronyWypchnietejCofa()
         {
             foreach (var klucz in new[] { "OKonferencjiPage", "ProgramNaukowyPage", "WarsztatyUsgPage", "WykladowcyPage", "WystawcyPage",
                 "OrganizatorzyPage", "MapyPage", "InfoPage", "UstawieniaPage", "NotatkiPage", "RejestracjaPage", "CertyfikatPage" })
             {
                 Assert.StartsWith("== StronaGlownaPage", Wykonaj("open " + klucz, "back"));
             }
+            Assert.StartsWith("== NotatnikPage", Wykonaj("open NotatkiPage", "tap Nowa notatka", "back"));
         }
 
         [Fact]
