@@ -151,7 +151,7 @@ namespace AndroidHost
                     var stukniecie = Znajdz(PokazanaStrona, argument) ?? Znajdz(App.MDPage.Master, argument);
                     if (stukniecie == null)
                     {
-                        Console.WriteLine("Nie ma na ekranie: " + argument);
+                        Console.WriteLine("Nic do stuknięcia: " + argument);
                     }
                     stukniecie?.Invoke();
                     break;

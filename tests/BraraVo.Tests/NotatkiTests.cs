@@ -1,5 +1,4 @@
 using System.Linq;
-using BraraVo.Domain;
 using Xunit;
 
 namespace BraraVo.Tests
@@ -22,7 +21,7 @@ namespace BraraVo.Tests
             var lista = NowaNotatka("Sala B");
             Assert.StartsWith("== NotatnikPage", lista);
             Assert.Contains("- Sala B", lista);
-            var notatka = new LokalnaDb().PobierzNotatki().Single();
+            var notatka = Db.PobierzNotatki().Single();
             Assert.Equal(("Sala B", "treść Sala B"), (notatka.Tytul, notatka.Tresc));
         }
 
@@ -30,11 +29,11 @@ namespace BraraVo.Tests
         public void EdytowanaNotatkaZachowujeIDIPokazujeNowyTytul()
         {
             NowaNotatka("Sala B");
-            var id = new LokalnaDb().PobierzNotatki().Single().ID;
+            var id = Db.PobierzNotatki().Single().ID;
             var lista = Wykonaj("tap Sala B", "type Tytuł=Sala C", "tap Zapisz");
             Assert.Contains("- Sala C", lista);
             Assert.DoesNotContain("Sala B", lista);
-            var notatka = new LokalnaDb().PobierzNotatki().Single();
+            var notatka = Db.PobierzNotatki().Single();
             Assert.Equal((id, "Sala C", "treść Sala B"), (notatka.ID, notatka.Tytul, notatka.Tresc));
         }
 
@@ -43,10 +42,10 @@ namespace BraraVo.Tests
         {
             NowaNotatka("Kawa");
             Assert.Contains("- Kawa", Wykonaj("tap Nowa notatka", "tap Kasuj"));
-            Assert.Single(new LokalnaDb().PobierzNotatki());
+            Assert.Single(Db.PobierzNotatki());
             var lista = Wykonaj("tap Kawa", "tap Kasuj");
             Assert.DoesNotContain("Kawa", lista);
-            Assert.Empty(new LokalnaDb().PobierzNotatki());
+            Assert.Empty(Db.PobierzNotatki());
         }
     }
 }

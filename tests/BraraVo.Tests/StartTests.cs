@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using BraraVo.Domain;
 using Xamarin.Forms;
 using Xunit;
 
@@ -55,15 +54,14 @@ namespace BraraVo.Tests
         [Fact]
         public void NowaBazaMaTabliceILicznikiTakzePoUsunieciu()
         {
-            var db = new LokalnaDb();
             for (int i = 0; i < 2; i++)
             {
-                Assert.Equal(5, db.PobierzLicznikiZmian().Count(l => l.Wartosc == "0"));
+                Assert.Equal(5, Db.PobierzLicznikiZmian().Count(l => l.Wartosc == "0"));
                 using (var polaczenie = new SQLite.SQLiteConnection(System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "mt2017.db")))
                 {
                     Assert.Equal(9, polaczenie.Query<int>("select name from sqlite_master where type = 'table' and name not like 'sqlite_%'").Count);
                 }
-                db.UsunBaze().Wait();
+                Db.UsunBaze().Wait();
             }
         }
     }

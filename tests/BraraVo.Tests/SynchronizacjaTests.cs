@@ -28,11 +28,9 @@ namespace BraraVo.Tests
             ""Powiadomienia"": [{""Tytul"": ""Uwaga"", ""Tresc"": ""Tekst""}]
         }");
         readonly HttpListener serwer;
-        readonly LokalnaDb db;
 
         public SynchronizacjaTests()
         {
-            db = new LokalnaDb();
             plikDanych = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "dane.json");
             ZapiszDane();
             var port = WolnyPort();
@@ -55,14 +53,14 @@ namespace BraraVo.Tests
         public void PierwszaSynchronizacjaWypelniaBazeIProgramPokazujeSesjeDnia()
         {
             Wykonaj("tap Synchronizuj");
-            Assert.All(db.PobierzLicznikiZmian(), l => Assert.Equal("1", l.Wartosc));
-            Assert.Single(db.PobierzInstytucje());
-            Assert.Single(db.PobierzPunkty());
-            Assert.Equal(2, db.PobierzSesje().Count);
-            Assert.Single(db.PobierzWykladowcow());
-            Assert.Single(db.PobierzPowiadomienia());
+            Assert.All(Db.PobierzLicznikiZmian(), l => Assert.Equal("1", l.Wartosc));
+            Assert.Single(Db.PobierzInstytucje());
+            Assert.Single(Db.PobierzPunkty());
+            Assert.Equal(2, Db.PobierzSesje().Count);
+            Assert.Single(Db.PobierzWykladowcow());
+            Assert.Single(Db.PobierzPowiadomienia());
 
-            var program = Wykonaj("tap Program naukowy");
+            var program = Wykonaj("tap Program naukowy", "tap 23");
             Assert.Contains("Pierwszy dzień", program);
             Assert.DoesNotContain("Drugi dzień", program);
             var strona = (ProgramNaukowyPage)Urzadzenie.PokazanaStrona;
@@ -81,15 +79,15 @@ namespace BraraVo.Tests
             dane["Instytucje"][0]["Nazwa"] = "Zmieniona instytucja";
             ZapiszDane();
             Wykonaj("tap Synchronizuj");
-            Assert.Equal("Pierwszy dzień", db.PobierzSesje()[0].Opis1);
+            Assert.Equal("Pierwszy dzień", Db.PobierzSesje()[0].Opis1);
 
             dane["Liczniki"][2]["Wartosc"] = "2";
             ZapiszDane();
             Wykonaj("tap Synchronizuj");
-            Assert.Equal("Zmieniona sesja", db.PobierzSesje()[0].Opis1);
-            Assert.Equal("Org", db.PobierzInstytucje().Single().Nazwa);
-            Assert.Equal("2", db.PobierzLicznikiZmian().Single(l => l.Nazwa == "sesje").Wartosc);
-            Assert.Equal("1", db.PobierzLicznikiZmian().Single(l => l.Nazwa == "instytucje").Wartosc);
+            Assert.Equal("Zmieniona sesja", Db.PobierzSesje()[0].Opis1);
+            Assert.Equal("Org", Db.PobierzInstytucje().Single().Nazwa);
+            Assert.Equal("2", Db.PobierzLicznikiZmian().Single(l => l.Nazwa == "sesje").Wartosc);
+            Assert.Equal("1", Db.PobierzLicznikiZmian().Single(l => l.Nazwa == "instytucje").Wartosc);
         }
 
         [Fact]
@@ -98,24 +96,24 @@ namespace BraraVo.Tests
             Wykonaj("tap Synchronizuj");
             serwer.Close();
             Wykonaj("tap Synchronizuj");
-            Assert.Equal(2, db.PobierzSesje().Count);
-            Assert.All(db.PobierzLicznikiZmian(), l => Assert.Equal("1", l.Wartosc));
+            Assert.Equal(2, Db.PobierzSesje().Count);
+            Assert.All(Db.PobierzLicznikiZmian(), l => Assert.Equal("1", l.Wartosc));
         }
 
         [Fact]
         public void UsunBazeZostawiaPustaBazeZLicznikamiZero()
         {
             Wykonaj("tap Synchronizuj", "tap Usuń bazę");
-            Assert.All(db.PobierzLicznikiZmian(), l => Assert.Equal("0", l.Wartosc));
-            Assert.Empty(db.PobierzSesje());
-            Assert.Empty(db.PobierzInstytucje());
+            Assert.All(Db.PobierzLicznikiZmian(), l => Assert.Equal("0", l.Wartosc));
+            Assert.Empty(Db.PobierzSesje());
+            Assert.Empty(Db.PobierzInstytucje());
         }
 
         [Fact]
         public void AplikacjaSynchronizujeSiePrzyStarcie()
         {
             new Urzadzenie().Uruchom();
-            Assert.Equal(2, db.PobierzSesje().Count);
+            Assert.Equal(2, Db.PobierzSesje().Count);
         }
     }
 }

@@ -4,6 +4,7 @@ using System.Net;
 using System.Net.Sockets;
 using AndroidHost;
 using BraraVo;
+using BraraVo.Domain;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -17,12 +18,14 @@ namespace BraraVo.Tests
     public abstract class TestAplikacji
     {
         protected readonly Urzadzenie Urzadzenie = new Urzadzenie();
+        private protected readonly LokalnaDb Db;
 
         protected TestAplikacji()
         {
             Environment.SetEnvironmentVariable("HOME", Directory.CreateTempSubdirectory("braravo").FullName);
             App.AdresSerweraSynchronizacji = "127.0.0.1:" + WolnyPort();
             Urzadzenie.Uruchom();
+            Db = new LokalnaDb();
         }
 
         protected static int WolnyPort()
