@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
+using System.Text;
 using BraraVo.Domain.Entities;
 using Newtonsoft.Json;
 
@@ -48,6 +49,22 @@ namespace BraraVo.Domain
 		public List<Powiadomienie> PobierzPowiadomienia ()
 		{
 			return Pobierz<ListaPowiedomien> ("/powiadomienia")?.Powiadomienia;
+		}
+
+		/// <summary>
+		/// POSTs the user as JSON to /uzytkownicy. True when the server took it.
+		/// </summary>
+		public bool WyslijUzytkownika (Uzytkownik uzytkownik)
+		{
+			try {
+				var tresc = new StringContent (JsonConvert.SerializeObject (uzytkownik), Encoding.UTF8, "application/json");
+				var odpowiedz = klient.PostAsync (adresSerwera + "/uzytkownicy", tresc).GetAwaiter ().GetResult ();
+				Console.WriteLine ("Serwer REST odpowiedział na rejestrację: " + (int)odpowiedz.StatusCode);
+				return odpowiedz.IsSuccessStatusCode;
+			} catch (Exception e) {
+				Console.WriteLine ("Podczas wysyłania użytkownika do serwera REST wystąpił błąd: " + e.Message);
+				return false;
+			}
 		}
 
 		private T Pobierz<T> (string sciezka) where T : class

@@ -1,10 +1,12 @@
 // Stands in for the conference's REST server, which can't be had here: serves the lists of a JSON data
-// file, read anew for each request, on 127.0.0.1 only.
+// file, read anew for each request, on 127.0.0.1 only; a sign-up is added to that file.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Text;
+using System.Text.Encodings.Web;
+using System.Text.Json;
 using System.Text.Json.Nodes;
 using System.Threading.Tasks;
 
@@ -60,6 +62,21 @@ namespace SerwerRest
                 var tresc = Encoding.UTF8.GetBytes(new JsonObject { [nazwa] = dane[nazwa]?.DeepClone() }.ToJsonString());
                 odpowiedz.ContentType = "application/json; charset=utf-8";
                 odpowiedz.OutputStream.Write(tresc, 0, tresc.Length);
+            }
+            else if (zadanie.HttpMethod == "POST" && sciezka == "/uzytkownicy")
+            {
+                // The user is added to the list Uzytkownicy of the data file.
+                using (var czytnik = new StreamReader(zadanie.InputStream, Encoding.UTF8))
+                {
+                    var uzytkownik = JsonNode.Parse(czytnik.ReadToEnd());
+                    if (dane["Uzytkownicy"] == null)
+                    {
+                        dane["Uzytkownicy"] = new JsonArray();
+                    }
+                    dane["Uzytkownicy"].AsArray().Add(uzytkownik);
+                }
+                File.WriteAllText(plikDanych, dane.ToJsonString(new JsonSerializerOptions { WriteIndented = true, Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping }));
+                odpowiedz.StatusCode = 201;
             }
             else
             {

@@ -6,14 +6,16 @@ using System.Text.Json.Nodes;
 using AndroidHost;
 using BraraVo.Domain;
 using Xamarin.Forms;
+using Xamarin.Forms.Internals;
 using Xunit;
 
 namespace BraraVo.Tests
 {
     /// <summary>
-    /// Synchronisation with the server stand-in, on a free port, serving a data file the test writes.
+    /// Synchronisation and sign-up with the server stand-in, on a free port, serving a data file the
+    /// test writes.
     /// </summary>
-    public class SynchronizacjaTests : TestAplikacji, IDisposable
+    public class SerwerTests : TestAplikacji, IDisposable
     {
         readonly string plikDanych;
         readonly JsonNode dane = JsonNode.Parse(@"{
@@ -29,7 +31,7 @@ namespace BraraVo.Tests
         }");
         readonly HttpListener serwer;
 
-        public SynchronizacjaTests()
+        public SerwerTests()
         {
             plikDanych = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "dane.json");
             ZapiszDane();
@@ -114,6 +116,23 @@ namespace BraraVo.Tests
         {
             new Urzadzenie().Uruchom();
             Assert.Equal(2, Db.PobierzSesje().Count);
+        }
+
+        [Fact]
+        public void RejestracjaWysylaUzytkownikaAGdySerwerMilczyMowiZeSieNieUdala()
+        {
+            string alert = null;
+            MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, (strona, argumenty) => alert = argumenty.Message);
+            Wykonaj("tap Zarejestruj się", "type Imię=Ewa", "type Nazwisko=Zielińska", "type Email=ewa@example.org", "type Hasło=tajne", "tap Zarejestruj");
+            Assert.Equal("Rejestracja przebiegła pomyślnie.", alert);
+            var uzytkownik = JsonNode.Parse(File.ReadAllText(plikDanych))["Uzytkownicy"].AsArray().Single();
+            Assert.Equal(("Ewa", "Zielińska", "ewa@example.org", "tajne"),
+                ((string)uzytkownik["Imie"], (string)uzytkownik["Nazwisko"], (string)uzytkownik["Email"], (string)uzytkownik["Haslo"]));
+
+            serwer.Close();
+            Wykonaj("tap Zarejestruj");
+            Assert.Equal("Rejestracja nie powiodła się.", alert);
+            MessagingCenter.Unsubscribe<Page, AlertArguments>(this, Page.AlertSignalName);
         }
     }
 }
