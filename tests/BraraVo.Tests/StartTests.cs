@@ -8,12 +8,15 @@ namespace BraraVo.Tests
     public class StartTests : TestAplikacji
     {
         [Fact]
-        public void StartPokazujeStroneGlownaISzescPozycjiMenu()
+        public void StartPokazujeStroneGlownaZMenuIPrzyciskiemRejestracji()
         {
             Assert.IsType<StronaGlownaPage>(App.MDPage.Detail);
             var menu = Wykonaj("tap menu.png");
             Assert.True(App.MDPage.IsPresented);
             Assert.Equal(6, menu.Split(Environment.NewLine).Count(l => l.StartsWith("- ")));
+            App.MDPage.IsPresented = false;
+            Assert.StartsWith("== RejestracjaPage", Wykonaj("tap Zarejestruj się"));
+            Assert.IsType<NavigationPage>(App.MDPage.Detail);
         }
 
         [Fact]
