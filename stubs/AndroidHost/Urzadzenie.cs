@@ -4,7 +4,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Text;
 using BraraVo;
 using BraraVo.ViewModels;
 using Xamarin.Forms;
