@@ -7,6 +7,16 @@ namespace BraraVo.Tests
 {
     public class StartTests : TestAplikacji
     {
+        // Each key of the side menu's GoToPage and the page it opens.
+        static readonly (string, Type)[] StronyMenu =
+        {
+            ("OKonferencjiPage", typeof(OKonferencjiPage)), ("ProgramNaukowyPage", typeof(ProgramNaukowyPage)),
+            ("WarsztatyUsgPage", typeof(WarsztatyUsgPage)), ("WykladowcyPage", typeof(WykladowcyPage)),
+            ("WystawcyPage", typeof(WystawcyPage)), ("OrganizatorzyPage", typeof(OrganizatorzyPage)),
+            ("MapyPage", typeof(MapyPage)), ("InfoPage", typeof(InfoPage)), ("UstawieniaPage", typeof(UstawieniaPage)),
+            ("NotatkiPage", typeof(NotatnikPage)), ("RejestracjaPage", typeof(RejestracjaPage)), ("CertyfikatPage", typeof(CertyfikatPage)),
+        };
+
         [Fact]
         public void StartPokazujeStroneGlownaZMenuIPrzyciskiemRejestracji()
         {
@@ -22,15 +32,7 @@ namespace BraraVo.Tests
         [Fact]
         public void KluczMenuOtwieraStroneWNawigacjiIZamykaMenu()
         {
-            var strony = new (string, Type)[]
-            {
-                ("OKonferencjiPage", typeof(OKonferencjiPage)), ("ProgramNaukowyPage", typeof(ProgramNaukowyPage)),
-                ("WarsztatyUsgPage", typeof(WarsztatyUsgPage)), ("WykladowcyPage", typeof(WykladowcyPage)),
-                ("WystawcyPage", typeof(WystawcyPage)), ("OrganizatorzyPage", typeof(OrganizatorzyPage)),
-                ("MapyPage", typeof(MapyPage)), ("InfoPage", typeof(InfoPage)), ("UstawieniaPage", typeof(UstawieniaPage)),
-                ("NotatkiPage", typeof(NotatnikPage)), ("RejestracjaPage", typeof(RejestracjaPage)), ("CertyfikatPage", typeof(CertyfikatPage)),
-            };
-            foreach (var (klucz, typ) in strony)
+            foreach (var (klucz, typ) in StronyMenu)
             {
                 App.MDPage.IsPresented = true;
                 Wykonaj("open " + klucz);
@@ -46,8 +48,7 @@ namespace BraraVo.Tests
         [Fact]
         public void BackZeStronyMenuWracaDoStronyGlownejAZeStronyWypchnietejCofa()
         {
-            foreach (var klucz in new[] { "OKonferencjiPage", "ProgramNaukowyPage", "WarsztatyUsgPage", "WykladowcyPage", "WystawcyPage",
-                "OrganizatorzyPage", "MapyPage", "InfoPage", "UstawieniaPage", "NotatkiPage", "RejestracjaPage", "CertyfikatPage" })
+            foreach (var (klucz, _) in StronyMenu)
             {
                 Assert.StartsWith("== StronaGlownaPage", Wykonaj("open " + klucz, "back"));
             }
