@@ -15,7 +15,7 @@ namespace BraraVo
         }
 
         /// <summary>
-        /// Sends the user to the synchronisation server; the fields are checked only by the server.
+        /// Sends the user to the synchronisation server.
         /// </summary>
         async void OnZarejestruj(object sender, EventArgs e)
         {
