@@ -44,19 +44,19 @@ namespace BraraVo.ViewModels
 
 
         /// <summary>
-        /// These handlers pass a fixed server address instead of App.AdresSerweraSynchronizacji, so
-        /// they can reach a different server than the settings page. Neither contains an await.
+        /// These handlers use App.AdresSerweraSynchronizacji, as the settings page does. Neither
+        /// contains an await.
         /// </summary>
         private async Task OnSynchronizuj()
         {
             System.Console.WriteLine("Wywołanie procesu synchronizacji");
-            Synchronizer Synchr = new Synchronizer("192.168.1.150");
+            Synchronizer Synchr = new Synchronizer(App.AdresSerweraSynchronizacji);
             Synchr.Synchronizuj();
         }
 
         private async Task OnUsunBaze()
         {
-            Synchronizer Synchr = new Synchronizer("192.168.1.150");
+            Synchronizer Synchr = new Synchronizer(App.AdresSerweraSynchronizacji);
             Synchr.UsunBaze();
         }
     }
