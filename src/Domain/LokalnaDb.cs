@@ -221,12 +221,16 @@ namespace BraraVo.Domain
 			List<Sesja> sesje = new List<Sesja>();
 			try {
 				using (var connection = new InternalSQLiteConnection (this.lokalizacjaPlikuBazyDanych)) {
-					if (connection.GetTableInfo ("Licznik").Count==0) 
+					if (connection.GetTableInfo ("Sesja").Count==0) 
 					{
 						Console.WriteLine ("Tablica z sesjami nie istnieje w DB");
 						return null;
 					}
 					var sesjeQuery = connection.Table<Sesja>();
+					if (nazwa != null)
+					{
+						sesjeQuery = sesjeQuery.Where(s => s.Nazwa == nazwa);
+					}
 
 					if (!data.HasValue)
 					{
@@ -263,7 +267,7 @@ namespace BraraVo.Domain
 			Sesja sesja;
 			try {
 				using (var connection = new InternalSQLiteConnection (this.lokalizacjaPlikuBazyDanych)) {
-					if (connection.GetTableInfo ("Licznik").Count==0) 
+					if (connection.GetTableInfo ("Sesja").Count==0) 
 					{
 						Console.WriteLine ("Tablica z sesjami nie istnieje w DB");
 						return null;
@@ -282,7 +286,7 @@ namespace BraraVo.Domain
 			List<Wykladowca> wykladowcy = new List<Wykladowca>();
 			try {
 				using (var connection = new InternalSQLiteConnection (this.lokalizacjaPlikuBazyDanych)) {
-					if (connection.GetTableInfo ("Licznik").Count==0) 
+					if (connection.GetTableInfo ("Wykladowca").Count==0) 
 					{
 						Console.WriteLine ("Tablica z wykładowcami nie istnieje w DB");
 						return null;
@@ -301,7 +305,7 @@ namespace BraraVo.Domain
 			List<Powiadomienie> powiadomienia = new List<Powiadomienie>();
 			try {
 				using (var connection = new InternalSQLiteConnection (this.lokalizacjaPlikuBazyDanych)) {
-					if (connection.GetTableInfo ("Licznik").Count==0) 
+					if (connection.GetTableInfo ("Powiadomienie").Count==0) 
 					{
 						Console.WriteLine ("Tablica z powiadomieniami nie istnieje w DB");
 						return null;
@@ -399,7 +403,7 @@ namespace BraraVo.Domain
 			List<Notatka> notatki = new List<Notatka>();
 			try {
 				using (var connection = new InternalSQLiteConnection (this.lokalizacjaPlikuBazyDanych)) {
-					if (connection.GetTableInfo ("Licznik").Count==0) 
+					if (connection.GetTableInfo ("Notatka").Count==0) 
 					{
 						connection.Close ();
 						Console.WriteLine ("Tablica z notatkami nie istnieje w DB");
@@ -423,7 +427,7 @@ namespace BraraVo.Domain
 			Notatka notatka;
 			try {
 				using (var connection = new InternalSQLiteConnection (this.lokalizacjaPlikuBazyDanych)) {
-					if (connection.GetTableInfo ("Licznik").Count==0) 
+					if (connection.GetTableInfo ("Notatka").Count==0) 
 					{
 						connection.Close ();
 						Console.WriteLine ("Tablica z notatkami nie istnieje w DB");
@@ -473,7 +477,7 @@ namespace BraraVo.Domain
 		{
 			try {
 				using (var connection = new InternalSQLiteConnection (this.lokalizacjaPlikuBazyDanych)) {
-					if (connection.GetTableInfo ("Licznik").Count==0) 
+					if (connection.GetTableInfo ("Notatka").Count==0) 
 					{
 						Console.WriteLine ("Tablica z notatkami nie istnieje w DB");
 						return;
