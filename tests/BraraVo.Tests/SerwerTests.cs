@@ -112,6 +112,13 @@ namespace BraraVo.Tests
         }
 
         [Fact]
+        public void StronaGlownaSynchronizujeZSerweremZUstawien()
+        {
+            DependencyService.Get<ViewModels.StronaGlownaViewModel>().Synchronizuj.Execute(null);
+            Assert.Equal(2, Db.PobierzSesje().Count);
+        }
+
+        [Fact]
         public void AplikacjaSynchronizujeSiePrzyStarcie()
         {
             new Urzadzenie().Uruchom();
