@@ -26,7 +26,7 @@ namespace BraraVo
             ProgramDzienPierwszy.SetBinding(BackgroundColorProperty, "DzienPierwszyKolorTla");
             ProgramDzienDrugi.SetBinding(BackgroundColorProperty, "DzienDrugiKolorTla");
             // Sends the message every time the page appears, not only once when it is built.
-            Appearing += (s, e) => MessagingCenter.Send((ProgramNaukowyViewModel)BindingContext, "OnAppearing"); ;
+            Appearing += (s, e) => MessagingCenter.Send((ProgramNaukowyViewModel)BindingContext, "OnAppearing");
         }
 
         protected override bool OnBackButtonPressed()

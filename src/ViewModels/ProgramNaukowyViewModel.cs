@@ -104,14 +104,11 @@ namespace BraraVo.ViewModels
                 // Clearing and refilling keeps the same collection instance, so bindings to
                 // ProgramLayout stay attached.
                 ProgramLayout.Clear();
-                // The cast holds because UtworzLayout returns an ObservableCollection, which
-                // implements ICollection<View>.
-                ProgramLayout.AddRange((ICollection<View>)(UtworzLayout(sesje)));
+                ProgramLayout.AddRange(UtworzLayout(sesje));
 
                 RaiseAllPropertiesChanged();
 
-                var tempStackLayout = child.FindByName("slProgram") as StackLayout;
-                System.Console.WriteLine("elementów w slProgramy: " + tempStackLayout.Children.Count);
+                System.Console.WriteLine("elementów w slProgramy: " + (child.FindByName("slProgram") as StackLayout).Children.Count);
 
             }
             catch (System.Exception e)
