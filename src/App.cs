@@ -35,8 +35,8 @@ namespace BraraVo
         /// </summary>
         protected override void OnStart()
         {
-            Synchronizer Synchr = new Synchronizer(AdresSerweraSynchronizacji);
-            Synchr.Synchronizuj();
+            Synchronizer synchronizer = new Synchronizer(AdresSerweraSynchronizacji);
+            synchronizer.Synchronizuj();
         }
 
         public static NavigationPage TempNavPage(Page page)

@@ -50,14 +50,14 @@ namespace BraraVo.ViewModels
         private async Task OnSynchronizuj()
         {
             System.Console.WriteLine("Wywołanie procesu synchronizacji");
-            Synchronizer Synchr = new Synchronizer(App.AdresSerweraSynchronizacji);
-            Synchr.Synchronizuj();
+            Synchronizer synchronizer = new Synchronizer(App.AdresSerweraSynchronizacji);
+            synchronizer.Synchronizuj();
         }
 
         private async Task OnUsunBaze()
         {
-            Synchronizer Synchr = new Synchronizer(App.AdresSerweraSynchronizacji);
-            Synchr.UsunBaze();
+            Synchronizer synchronizer = new Synchronizer(App.AdresSerweraSynchronizacji);
+            synchronizer.UsunBaze();
         }
     }
 }

@@ -41,8 +41,8 @@ namespace BraraVo.ViewModels
         private void OnSynchronizuj()
         {
             System.Console.WriteLine("Wywołanie procesu synchronizacji");
-            Synchronizer Synchr = new Synchronizer(App.AdresSerweraSynchronizacji);
-            Synchr.Synchronizuj();
+            Synchronizer synchronizer = new Synchronizer(App.AdresSerweraSynchronizacji);
+            synchronizer.Synchronizuj();
 
         }
 
@@ -51,8 +51,8 @@ namespace BraraVo.ViewModels
         /// </summary>
         private void OnUsunBaze()
         {
-            Synchronizer Synchr = new Synchronizer(App.AdresSerweraSynchronizacji);
-            Synchr.UsunBaze();
+            Synchronizer synchronizer = new Synchronizer(App.AdresSerweraSynchronizacji);
+            synchronizer.UsunBaze();
 
         }
 
