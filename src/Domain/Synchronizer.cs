@@ -87,8 +87,7 @@ namespace BraraVo.Domain
 		private bool ProcesSynchronizacji ()
 		{
 			// Pobierz liczniki z serwera REST
-			List<Licznik> licznikiRest = new List<Licznik>();
-			licznikiRest = serwisRest.PobierzLicznikiZmian ();
+			List<Licznik> licznikiRest = serwisRest.PobierzLicznikiZmian ();
 			if (licznikiRest == null)
 			{
 				throw new Exception ("liczniki z REST zwróciły NULL!");
@@ -103,8 +102,7 @@ namespace BraraVo.Domain
 			}
 
 			// Pobierz liczniki z lokalnej db
-			List<Licznik> licznikiDb = new List<Licznik>();
-			licznikiDb = lokalnaDb.PobierzLicznikiZmian ();
+			List<Licznik> licznikiDb = lokalnaDb.PobierzLicznikiZmian ();
 			if (licznikiDb == null) {
 				throw new Exception ("liczniki z DB zwróciły NULL!");
 			} else {
