@@ -57,18 +57,17 @@ namespace BraraVo.ViewModels
         public async Task OnEdytuj(int id)
         {
             System.Console.WriteLine("naciśnięto notatkę " + id.ToString());
-            var tempID = id;
             // First() throws if the ID is missing from ListaNotatek, so the list must be current
             // when a note is tapped.
-            var tempTytul = (id >= 0) ? ListaNotatek.Where(n => n.ID == id).First().Tytul : "";
-            var tempTresc = (id >= 0) ? ListaNotatek.Where(n => n.ID == id).First().Tresc : "";
+            var tytul = (id >= 0) ? ListaNotatek.Where(n => n.ID == id).First().Tytul : "";
+            var tresc = (id >= 0) ? ListaNotatek.Where(n => n.ID == id).First().Tresc : "";
 
             EdytorNotatekViewModel vm = new EdytorNotatekViewModel();
             vm.ID = id;
-            vm.Tytul = (id >= 0) ? tempTytul : "";
-            vm.Tresc = (id >= 0) ? tempTresc : "";
+            vm.Tytul = (id >= 0) ? tytul : "";
+            vm.Tresc = (id >= 0) ? tresc : "";
             // The editor page receives ID, title and body through its constructor.
-            await (App.MDPage.Detail as NavigationPage).PushAsync(new EdytorNotatekPage(tempID,tempTytul,tempTresc));
+            await (App.MDPage.Detail as NavigationPage).PushAsync(new EdytorNotatekPage(id,tytul,tresc));
         }
 
     }
