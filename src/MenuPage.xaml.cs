@@ -17,7 +17,7 @@ namespace BraraVo
             // context is its list item. The two shortcuts and the logo also bind here.
             BindingContext = DependencyService.Get<MenuViewModel>();
            
-            var read = new List<MenuItemModel>()
+            var pozycjeMenu = new List<MenuItemModel>()
             {
                 new MenuItemModel("O konferencji","w_s_okonferencji","OKonferencjiPage"),
                 new MenuItemModel("Program naukowy","w_s_program","ProgramNaukowyPage"),
@@ -27,7 +27,7 @@ namespace BraraVo
                 new MenuItemModel("Moje notatki","ic_book_wh","NotatkiPage")
             };
             // Tapping a row passes that item's PageName to GoToPage.
-            lvMenu.ItemsSource = read;
+            lvMenu.ItemsSource = pozycjeMenu;
            
         }
     }

@@ -26,7 +26,7 @@ namespace BraraVo.ViewModels
 
 
             // The command parameter is cast to string, so menu items must bind a string page name.
-            GoToPage = new Command(async SetPage => await OnGoToPage((string)SetPage));
+            GoToPage = new Command(async pageName => await OnGoToPage((string)pageName));
         }
 
         public MenuViewModel()
