@@ -41,20 +41,18 @@ namespace BraraVo
 
         private void WyswietlKategorie(string typ, string tytul, string ikona)
         {
-            {
-                var lokalnaDb = new LokalnaDb();
-                var instytucje = lokalnaDb.PobierzInstytucje(typ);
+            var lokalnaDb = new LokalnaDb();
+            var instytucje = lokalnaDb.PobierzInstytucje(typ);
 
-                // A category with no institutions gets no header and no grid.
-                if (instytucje.Count > 0)
+            // A category with no institutions gets no header and no grid.
+            if (instytucje.Count > 0)
+            {
+                var images = new System.Collections.Generic.List<string>();
+                foreach (var instytucja in instytucje)
                 {
-                    var images = new System.Collections.Generic.List<string>();
-                    foreach (var instytucja in instytucje)
-                    {
-                        images.Add(instytucja.Logo);
-                    }
-                    AddGrid(tytul, ikona, images.ToArray());
+                    images.Add(instytucja.Logo);
                 }
+                AddGrid(tytul, ikona, images.ToArray());
             }
         }
 
@@ -74,11 +72,11 @@ namespace BraraVo
                     {
                         if (stackchild.GetType() == typeof(Grid))
                         {
-                            foreach (var grid in ((Grid)stackchild).Children)
+                            foreach (var gridchild in ((Grid)stackchild).Children)
                             {
-                                if (grid.GetType() == typeof(Frame))
+                                if (gridchild.GetType() == typeof(Frame))
                                 {
-                                    grid.HeightRequest = frameSize;
+                                    gridchild.HeightRequest = frameSize;
                                 }
                             }
                         }
@@ -89,7 +87,7 @@ namespace BraraVo
 
         private void AddGrid(string title, string icon, string[] imagesBase64)
         {
-            var Grid = new Grid
+            var grid = new Grid
             {
                 Padding = new Thickness(30, 20, 30, 20),
                 ColumnSpacing = 20,
@@ -109,14 +107,14 @@ namespace BraraVo
             {
                 // The base64 is decoded only when the image asks for the stream, so a bad logo
                 // string throws then, not here.
-                var imageSourcer = ImageSource.FromStream(() => new MemoryStream(Convert.FromBase64String(imageBase64)));
-                Grid.Children.Add
+                var imageSource = ImageSource.FromStream(() => new MemoryStream(Convert.FromBase64String(imageBase64)));
+                grid.Children.Add
                 (
                     new Frame
                     {
                         VerticalOptions = LayoutOptions.Start,
                         Padding = 5,
-                        Content = new Image { Source = imageSourcer }
+                        Content = new Image { Source = imageSource }
                     },
                     col,
                     row
@@ -131,14 +129,14 @@ namespace BraraVo
                 }
             }
 
-            var label = new StackLayout { Orientation = StackOrientation.Horizontal, HorizontalOptions = LayoutOptions.FillAndExpand, Margin = new Thickness(0, 30, 0, 0), Padding = new Thickness(5), BackgroundColor = Color.FromHex("#20aaaaaa") };
+            var titleSl = new StackLayout { Orientation = StackOrientation.Horizontal, HorizontalOptions = LayoutOptions.FillAndExpand, Margin = new Thickness(0, 30, 0, 0), Padding = new Thickness(5), BackgroundColor = Color.FromHex("#20aaaaaa") };
             var imglabel = new StackLayout { Orientation = StackOrientation.Horizontal, VerticalOptions = LayoutOptions.StartAndExpand, HorizontalOptions = LayoutOptions.CenterAndExpand };
             imglabel.Children.Add(new Image { Source = icon, Scale = 0.75 });
             imglabel.Children.Add(new Label { Text = title, HorizontalTextAlignment = TextAlignment.Center, VerticalTextAlignment = TextAlignment.Center });
-            label.Children.Add(imglabel);
+            titleSl.Children.Add(imglabel);
             var stack = new StackLayout();
-            stack.Children.Add(label);
-            stack.Children.Add(Grid);
+            stack.Children.Add(titleSl);
+            stack.Children.Add(grid);
             sl.Children.Add(stack);
         }
 
