@@ -35,16 +35,16 @@ namespace BraraVo
 
         private void WyswietlKategorie(string typ, string tytul, string ikona)
         {
-            LokalnaDb ldb = new LokalnaDb();
-            List<Instytucja> lista = ldb.PobierzInstytucje(typ);
-            if (lista.Count > 0)
+            LokalnaDb lokalnaDb = new LokalnaDb();
+            List<Instytucja> instytucje = lokalnaDb.PobierzInstytucje(typ);
+            if (instytucje.Count > 0)
             {
-                List<string> itemSource = new List<string>();
-                foreach (Instytucja i in lista)
+                List<string> images = new List<string>();
+                foreach (Instytucja instytucja in instytucje)
                 {                    
-                    itemSource.Add(i.Logo);
+                    images.Add(instytucja.Logo);
                 }                
-                AddGrid(tytul, ikona, itemSource.ToArray());                
+                AddGrid(tytul, ikona, images.ToArray());                
             }
         }
 
@@ -59,15 +59,15 @@ namespace BraraVo
                 // AddGrid builds; subclasses are skipped.
                 if(item.GetType() == typeof(StackLayout))
                 {
-                    foreach (var i in ((StackLayout)item).Children)
+                    foreach (var stackchild in ((StackLayout)item).Children)
                     {                        
-                        if (i.GetType() == typeof(Grid))
+                        if (stackchild.GetType() == typeof(Grid))
                         {
-                            foreach (var k in ((Grid)i).Children)
+                            foreach (var gridchild in ((Grid)stackchild).Children)
                             {
-                                if (k.GetType() == typeof(Frame))
+                                if (gridchild.GetType() == typeof(Frame))
                                 {
-                                    ((Frame)k).HeightRequest = frameHeight;
+                                    gridchild.HeightRequest = frameHeight;
                                 }
                             }
                         }
@@ -78,20 +78,20 @@ namespace BraraVo
 
         private void AddGrid(string title, string icon, string[] imagesBase64)
         {                    
-            Grid myGrid = new Grid() { Padding = new Thickness(30, 20, 30, 20), ColumnSpacing = 20, RowSpacing = 20, VerticalOptions = LayoutOptions.Start, HorizontalOptions = LayoutOptions.Fill };
-            myGrid.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Star });
-            myGrid.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Star });
-            myGrid.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Star });
+            Grid grid = new Grid() { Padding = new Thickness(30, 20, 30, 20), ColumnSpacing = 20, RowSpacing = 20, VerticalOptions = LayoutOptions.Start, HorizontalOptions = LayoutOptions.Fill };
+            grid.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Star });
+            grid.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Star });
+            grid.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Star });
 
-                int rowNum = 0;
-                int colNum = 0;
+            int rowNum = 0;
+            int colNum = 0;
             
-                foreach (string imageBase64 in imagesBase64)
-                {
+            foreach (string imageBase64 in imagesBase64)
+            {
                 // The lambda decodes the string whenever the image asks for a stream, so a
                 // malformed Base64 logo throws FormatException only at load time.
                 ImageSource source = ImageSource.FromStream(() => { return new System.IO.MemoryStream(Convert.FromBase64String(imageBase64)); });
-                myGrid.Children.Add(new Frame
+                grid.Children.Add(new Frame
                 {
                     VerticalOptions = LayoutOptions.Start,                   
                     Padding = 5,
@@ -118,7 +118,7 @@ namespace BraraVo
             StackLayout mainSl = new StackLayout();
             titleSl.Children.Add(captionSl);
             mainSl.Children.Add(titleSl);
-            mainSl.Children.Add(myGrid);
+            mainSl.Children.Add(grid);
             sl.Children.Add(mainSl);
         }
 
